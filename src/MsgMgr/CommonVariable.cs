@@ -4,7 +4,6 @@ using System.Linq;
 using System.Text;
 using System.ServiceModel;
 using System.ServiceModel.Channels;
-using Elvonex.ObjectGroup;
 using OBLALORChatService;
 using System.Drawing;
 
@@ -86,11 +85,11 @@ namespace MsgMgr
 
             bd = new NetTcpBinding(SecurityMode.None)
             {
-                ReliableSession = { Enabled = true },
                 SendTimeout = new TimeSpan(0, 10, 0),
                 MaxReceivedMessageSize = 655360000,
                 ReaderQuotas = { MaxStringContentLength = 1024 * 1024 * 1024 }
             };
+            if (((NetTcpBinding)bd).ReliableSession != null) ((NetTcpBinding)bd).ReliableSession.Enabled = true;
 
             addrPath = "net.tcp://" + strAddr.Substring(0, (strAddr.Length - 1)) + "2/" + serviceName + ".svc/mex1";
 

@@ -3,8 +3,6 @@ using System.Drawing;
 using System.Windows.Forms;
 using OBLALOR.Utils;
 using MsgMgr.Properties;
-using ConfigData.CommonClass;
-using CommonCtrls.Design;
 using CommonCtrls;
 using Color = System.Drawing.Color;
 using Brushes = System.Drawing.Brushes;

@@ -2,7 +2,6 @@ using System;
 using System.Drawing;
 using System.Windows.Forms;
 
-using ChatCommon;
 using MsgMgr.Properties;
 using CommonCtrls.BaseCtrls;
 namespace MsgMgr

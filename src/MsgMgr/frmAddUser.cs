@@ -3,12 +3,10 @@ using System.Collections.Generic;
 using System.Threading;
 using System.Windows.Forms;
 using CommonCtrls;
-using WebAccess;
 using OBLALOR.Entities;
 using OBLALOR.Utils;
 using KernelUtils;
 using OBLALOR.Web;
-using Seo;
 
 
 namespace MsgMgr

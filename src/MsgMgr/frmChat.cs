@@ -1,0 +1,67 @@
+using System;
+using System.Windows.Forms;
+using CommonCtrls;
+
+namespace MsgMgr
+{
+    /// <summary>
+    /// 与一个好友的聊天窗体
+    /// </summary>
+    public partial class frmChat : frmBase
+    {
+        public frmChat()
+        {
+            InitializeComponent();
+        }
+
+        /// <summary>好友的ID</summary>
+        public string EM_ID { get; set; }
+
+        /// <summary>好友的消息头</summary>
+        public string EI_NAME_RTF { get; set; }
+
+        public string Title
+        {
+            get { return this.Text; }
+            set { this.Text = value; }
+        }
+
+        /// <summary>
+        /// 在消息头 rtf 下显示消息
+        /// </summary>
+        public void AddMsg(string rtf, string msg)
+        {
+            rtbTalk.SelectionStart = rtbTalk.TextLength;
+            rtbTalk.SelectedRtf = rtf;
+            rtbTalk.AppendText(Environment.NewLine + msg + Environment.NewLine);
+            rtbTalk.ScrollToCaret();
+        }
+
+        private void btnSend_Click(object sender, EventArgs e)
+        {
+            string text = tbInput.Text;
+            if (string.IsNullOrEmpty(text) || Statics.proxy == null)
+            {
+                return;
+            }
+            Statics.proxy.BeginSay(Statics.EM_ID, Statics.EI_NAME, EM_ID, text, OnSayCompleted, null);
+            AddMsg(Statics.EI_NAME_RTF, text);
+            tbInput.Text = "";
+        }
+
+        void OnSayCompleted(IAsyncResult result)
+        {
+            Statics.proxy.EndSay(result);
+        }
+
+        private void frmChat_FormClosing(object sender, FormClosingEventArgs e)
+        {
+            //关闭时只隐藏，再次打开时显示同一个窗体
+            if (e.CloseReason == CloseReason.UserClosing)
+            {
+                e.Cancel = true;
+                this.Hide();
+            }
+        }
+    }
+}
