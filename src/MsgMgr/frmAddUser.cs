@@ -48,6 +48,7 @@ namespace MsgMgr
                 {
                     BS_ENTERPRISE_INFO udr = (BS_ENTERPRISE_INFO)result[0];
                     tbUnitName.Text = udr.EI_NAME;
+                    tbGongAnJiGuan.Text = "";
                     if (!string.IsNullOrEmpty(udr.DEPT_CODE))
                     {
                         tbGongAnJiGuan.Text = udr.DEPT_NAME + "(" + udr.DEPT_CODE + ")";

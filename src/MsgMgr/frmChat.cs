@@ -31,9 +31,10 @@ namespace MsgMgr
         /// </summary>
         public void AddMsg(string rtf, string msg)
         {
-            rtbTalk.SelectionStart = rtbTalk.TextLength;
+            rtbTalk.Select(rtbTalk.TextLength, 0);
             rtbTalk.SelectedRtf = rtf;
-            rtbTalk.AppendText(Environment.NewLine + msg + Environment.NewLine);
+            rtbTalk.Select(rtbTalk.TextLength, 0);
+            rtbTalk.SelectedText = Environment.NewLine + msg + Environment.NewLine;
             rtbTalk.ScrollToCaret();
         }
 

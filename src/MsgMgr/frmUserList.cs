@@ -34,13 +34,13 @@ namespace MsgMgr
             Statics.proxy = WCFHelper.GetChannelFactory<IChatService>("ChatService", this);
             if (Statics.proxy != null)
             {
-                Statics.proxy.BeginLogon(Statics.EM_ID, OnLogonCompleted, null);
+                Statics.proxy.BeginLogon(Statics.EM_ID, OnLogonCompleted, Statics.proxy);
             }
         }
 
         void OnLogonCompleted(IAsyncResult result)
         {
-            List<string> ids = Statics.proxy.EndLogon(result);
+            List<string> ids = ((IChatService)result.AsyncState).EndLogon(result);
             SendOrPostCallback cbk = (object o) =>
             {
                 //已登录的好友显示为黑色

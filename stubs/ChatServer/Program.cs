@@ -3,6 +3,7 @@
 using System;
 using System.Collections.Generic;
 using System.ServiceModel;
+using System.ServiceModel.Description;
 using System.Threading;
 using System.Threading.Tasks;
 using OBLALORChatService;
@@ -113,6 +114,8 @@ namespace ChatServer
             };
             if (bd.ReliableSession != null) bd.ReliableSession.Enabled = true;
             ServiceHost host = new ServiceHost(new ChatService());
+            //Mono 默认只接受 10 个会话
+            host.Description.Behaviors.Add(new ServiceThrottlingBehavior { MaxConcurrentSessions = 1000 });
             host.AddServiceEndpoint(typeof(IChatService), bd, "net.tcp://127.0.0.1:" + port + "/ChatService.svc/mex1");
             host.Open();
             return host;
