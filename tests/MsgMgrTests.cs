@@ -1,10 +1,13 @@
 using System;
 using System.Collections.Generic;
+using System.Configuration;
 using System.Diagnostics;
 using System.Drawing;
 using System.Linq;
 using System.Reflection;
+using System.ServiceModel;
 using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Mono.Data.Sqlite;
 using MsgMgr;
@@ -35,6 +38,19 @@ public class MsgMgrTests : IDisposable
         {
             lock (Got) Got.Add(sid + "|" + sname + "|" + msg);
         }
+    }
+
+    /// <summary>与服务器的连接已断开的代理：调用在结束时失败</summary>
+    class BrokenProxy : IChatService
+    {
+        public IAsyncResult BeginLogon(string id, AsyncCallback callback, object asyncState) { return Fail(callback); }
+        public List<string> EndLogon(IAsyncResult result) { throw new CommunicationException(); }
+        public void Logout(string id) { }
+        public IAsyncResult BeginAddFriend(string emid, string fid, string fname, AsyncCallback callback, object asyncState) { return Fail(callback); }
+        public int EndAddFriend(IAsyncResult result) { throw new CommunicationException(); }
+        public IAsyncResult BeginSay(string sid, string sname, string rid, string msg, AsyncCallback callback, object asyncState) { return Fail(callback); }
+        public void EndSay(IAsyncResult result) { throw new CommunicationException(); }
+        static IAsyncResult Fail(AsyncCallback callback) { Task t = Task.FromResult(0); callback(t); return t; }
     }
 
     /// <summary>界面线程的同步上下文，数着 Send 的次数</summary>
@@ -120,6 +136,13 @@ public class MsgMgrTests : IDisposable
         }
     }
 
+    /// <summary>改测试配置里的服务器地址(004)：Mono 每次读 appSettings 都新建只读集合，故改它缓存的配置</summary>
+    static void SetServerAddress(string addr)
+    {
+        object system = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic).GetValue(null);
+        ((Configuration)system.GetType().GetField("cfg", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(system)).AppSettings.Settings["004"].Value = addr;
+    }
+
     frmUserList ShowList()
     {
         frmUserList frm = new frmUserList();
@@ -142,7 +165,12 @@ public class MsgMgrTests : IDisposable
         SaveFriend("1001", "1002", "乙公司");
         SaveFriend("1001", "1003", "丙公司");
         SaveFriend("1009", "1004", "丁公司");
-        frmUserList frm = ShowList();
+        //服务器连不上时好友列表照样打开，离线
+        SetServerAddress("127.0.0.1:47011");
+        frmUserList frm = new frmUserList();
+        try { frm.Show(); } finally { SetServerAddress("127.0.0.1:47001"); }
+        Assert.True(frm.Visible);
+        Assert.Null(Statics.proxy);
         frm.AddFriend("1002", "乙公司", 1);
 
         Assert.Equal(new[] { "1002", "1003" }, Statics.LstUser.Keys.OrderBy(k => k));
@@ -291,6 +319,17 @@ public class MsgMgrTests : IDisposable
         Assert.Equal("添加好友错误，请稍后再试！", dlg.Said[1]);
         Assert.Empty(MSG_USER_FRIEND.GetFriends(null, "1001"));
         Assert.Empty(Statics.LstUser);
+
+        //与服务器的连接断了
+        Statics.proxy = new BrokenProxy();
+        AddUserProbe broken = new AddUserProbe { UserList = dlg.UserList };
+        broken.Show();
+        Field<Control>(broken, "tbFilter").Text = "BR1002";
+        Raise(Field<Control>(broken, "btnSearch"), "OnClick");
+        Raise(Field<Control>(broken, "btnConfirm"), "OnClick");
+        Assert.Equal(new[] { "添加好友错误，请稍后再试！" }, broken.Said);
+        Assert.Empty(MSG_USER_FRIEND.GetFriends(null, "1001"));
+        Assert.True(broken.IsDisposed);
 
         AddUserProbe other = new AddUserProbe();
         other.Show();

@@ -95,7 +95,15 @@ namespace MsgMgr
 
             fty = new DuplexChannelFactory<T>(new InstanceContext(callBack), bd, new EndpointAddress(addrPath));
 
-            return fty.CreateChannel();
+            try
+            {
+                return fty.CreateChannel();
+            }
+            catch (System.Net.Sockets.SocketException)
+            {
+                //连不上服务器时同没有地址一样，离线
+                return default(T);
+            }
         }
     }
 }

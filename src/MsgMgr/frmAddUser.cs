@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.ServiceModel;
 using System.Threading;
 using System.Windows.Forms;
 using CommonCtrls;
@@ -89,7 +90,15 @@ namespace MsgMgr
 
         void OnAddFriendCompleted(IAsyncResult result)
         {
-            int r = Statics.proxy.EndAddFriend(result);
+            int r = -1;
+            try
+            {
+                r = Statics.proxy.EndAddFriend(result);
+            }
+            catch (Exception ex) when (ex is CommunicationException || ex is TimeoutException)
+            {
+                //调用失败(网络错误、服务端异常)时同返回 -1，提示错误
+            }
             result.AsyncWaitHandle.Close();
             SendOrPostCallback cbk = (object o) =>
             {

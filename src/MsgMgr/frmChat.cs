@@ -1,4 +1,5 @@
 using System;
+using System.ServiceModel;
 using System.Windows.Forms;
 using CommonCtrls;
 
@@ -52,7 +53,14 @@ namespace MsgMgr
 
         void OnSayCompleted(IAsyncResult result)
         {
-            Statics.proxy.EndSay(result);
+            try
+            {
+                Statics.proxy.EndSay(result);
+            }
+            catch (Exception ex) when (ex is CommunicationException || ex is TimeoutException)
+            {
+                OBLALOR.Utils.Statics.SynContext.Post(o => MsgError("发送消息错误，请稍后再试！"), null);
+            }
         }
 
         private void frmChat_FormClosing(object sender, FormClosingEventArgs e)

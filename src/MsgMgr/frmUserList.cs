@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Drawing;
+using System.ServiceModel;
 using System.Threading;
 using System.Windows.Forms;
 using CommonCtrls;
@@ -40,7 +41,15 @@ namespace MsgMgr
 
         void OnLogonCompleted(IAsyncResult result)
         {
-            List<string> ids = ((IChatService)result.AsyncState).EndLogon(result);
+            List<string> ids = new List<string>();
+            try
+            {
+                ids = ((IChatService)result.AsyncState).EndLogon(result);
+            }
+            catch (Exception ex) when (ex is CommunicationException || ex is TimeoutException)
+            {
+                //登录失败时好友都显示为离线
+            }
             SendOrPostCallback cbk = (object o) =>
             {
                 //已登录的好友显示为黑色
