@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Text;
 using System.ServiceModel;
-using System.ServiceModel.Channels;
 using OBLALORChatService;
 using System.Drawing;
 
@@ -55,7 +54,7 @@ namespace MsgMgr
                 else
                 {
                     byte[] buffer = Encoding.Default.GetBytes(new char[] { ch });
-                    result.AppendFormat(@"\u{0}\'{1}", unicode, hexes[(int)buffer[0]]);
+                    result.AppendFormat(@"\u{0}\'{1}", unicode, hexes[buffer[0]]);
                 }
             }
 
@@ -80,7 +79,7 @@ namespace MsgMgr
             }
 
             DuplexChannelFactory<T> fty = null;
-            Binding bd = null;
+            NetTcpBinding bd = null;
             string addrPath = "";
 
             bd = new NetTcpBinding(SecurityMode.None)
@@ -89,7 +88,7 @@ namespace MsgMgr
                 MaxReceivedMessageSize = 655360000,
                 ReaderQuotas = { MaxStringContentLength = 1024 * 1024 * 1024 }
             };
-            if (((NetTcpBinding)bd).ReliableSession != null) ((NetTcpBinding)bd).ReliableSession.Enabled = true;
+            if (bd.ReliableSession != null) bd.ReliableSession.Enabled = true;
 
             addrPath = "net.tcp://" + strAddr.Substring(0, (strAddr.Length - 1)) + "2/" + serviceName + ".svc/mex1";
 
