@@ -100,8 +100,6 @@ namespace MsgMgr
             // never moved.
             if (!Statics.LstChat.ContainsKey(EM_ID))
             {
-                int xcount = Statics.LstChat.Count;
-
                 var frm = new frmChat();
                 frm.EM_ID = EM_ID;
 
@@ -109,7 +107,7 @@ namespace MsgMgr
                 frm.EI_NAME_RTF = this.EI_NAME_RTF;
 
                 // The first window is centred in the primary screen's working area.
-                if (xcount == 0)
+                if (Statics.LstChat.Count == 0)
                 {
                     frm.Left = (ScreenWidth - frm.Width) / 2;
                     frm.Top = (ScreenHeight - frm.Height) / 2;
