@@ -18,7 +18,7 @@ namespace MsgMgr
         public UCAddButton()
         {
             this.AutoSize = false;
-            this.Image = Resources.s3_0;
+            this.Image = Resources.AddButton;
             this.ImageAlign = ContentAlignment.MiddleLeft;
             this.TextAlign = ContentAlignment.MiddleRight;
             this.Size = new Size(52, 18);

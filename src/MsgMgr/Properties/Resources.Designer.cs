@@ -42,9 +42,9 @@ namespace MsgMgr.Properties {
             }
         }
         
-        internal static global::System.Drawing.Bitmap s3_0 {
+        internal static global::System.Drawing.Bitmap AddButton {
             get {
-                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("s3_0", resourceCulture)));
+                return ((global::System.Drawing.Bitmap)(ResourceManager.GetObject("AddButton", resourceCulture)));
             }
         }
         
